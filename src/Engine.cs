@@ -10,12 +10,11 @@ namespace KEngine
             Console.WriteLine("KEngine initialized");
             // The path is relative, so it resolves against the current working directory rather
             // than the executable's folder.
-            if (!File.Exists("data\\Pasha's adventures episode 1.exe"))
+            if (!File.Exists(Path.Combine("data", "Pasha's adventures episode 1.exe")))
             {
-                // This overwrites log.txt on every failure, and the process then exits with code
-                // 0.
+                // This overwrites log.txt on every failure.
                 File.WriteAllText("log.txt", DateTime.Now.ToString() + " Critical error. File not found.");
-                Environment.Exit(0);
+                Environment.Exit(1);
             }
         }
         public static void deadPasha()

@@ -20,11 +20,10 @@ namespace KEngine
         }
         public static void ShowCommandNotFound()
         {
-            // The colour is reset to White rather than to the previous colour, so later output
-            // stays white whatever the console's default was.
+            ConsoleColor previous = Console.ForegroundColor;
             Console.ForegroundColor = ConsoleColor.Red;
             Console.WriteLine("ERROR: Command not found");
-            Console.ForegroundColor = ConsoleColor.White;
+            Console.ForegroundColor = previous;
         }
 
 

@@ -18,7 +18,7 @@ namespace KEngine
             // DownloadFile throws.
             if (NetworkInterface.GetIsNetworkAvailable())
             {
-            string address = "https://updates.example/ver.txt";
+            string address = Environment.GetEnvironmentVariable("KENGINE_UPDATE_ADDRESS") ?? "https://updates.example/ver.txt";
                 string FileName = "ver.txt";
 
                 using (WebClient Client = new WebClient())
