@@ -14,8 +14,7 @@ namespace KEngine
     {
         public static void CheckVer()
         {
-            // This only checks that some network interface is up; if the server cannot be reached,
-            // DownloadFile throws.
+            // This only checks that some network interface is up; a failed download is caught below.
             if (NetworkInterface.GetIsNetworkAvailable())
             {
             string address = Environment.GetEnvironmentVariable("KENGINE_UPDATE_ADDRESS") ?? "https://updates.example/ver.txt";
@@ -25,7 +24,15 @@ namespace KEngine
 
                 {
                     // This overwrites ver.txt in the current working directory.
-                    Client.DownloadFile(address, FileName);
+                    try
+                    {
+                        Client.DownloadFile(address, FileName);
+                    }
+                    catch (WebException)
+                    {
+                        Console.WriteLine("The internet connection is not available. Please connect to the internet and try again.");
+                        return;
+                    }
 
                 }
 

@@ -117,6 +117,8 @@ namespace KEngine
             File.WriteAllText(served, "1.0.0.0\n");
             Assert.Empty(Dialogs(PasAdvEp1UpdateInt.CheckVer));
             Assert.Equal("1.0.0.0\n", File.ReadAllText(Path.Combine(folder, "ver.txt")));
+            Environment.SetEnvironmentVariable("KENGINE_UPDATE_ADDRESS", new Uri(served + ".gone").AbsoluteUri);
+            Assert.StartsWith("The internet connection", Output(PasAdvEp1UpdateInt.CheckVer)[0]);
         }
     }
 }
