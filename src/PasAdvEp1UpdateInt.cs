@@ -39,7 +39,7 @@ namespace KEngine
                 {
                     if (line != "1.0.0.0")
                     {
-                        DialogResult dialogResult = System.Windows.Forms.MessageBox.Show("The KEngine update has been found. Download?", "Download?", MessageBoxButtons.YesNo);
+                        MessageBox.Show("The KEngine update has been found. Download?", "Download?", MessageBoxButtons.YesNo);
                     
                 }
                 }
