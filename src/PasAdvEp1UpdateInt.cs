@@ -35,7 +35,7 @@ namespace KEngine
 
                 }
 
-                foreach (var line in File.ReadLines("ver.txt", new UTF8Encoding(false)))
+                foreach (var line in File.ReadLines(FileName, new UTF8Encoding(false)))
                 {
                     if (line != "1.0.0.0")
                     {
